@@ -16,7 +16,7 @@ public class BulletScript : MonoBehaviour {
 	}
 
 
-	void OnTrigger2DEnter(Collider2D collider) {
+	void OnTriggerEnter2D(Collider2D collider) {
 		
 		Destroy (gameObject);
 

@@ -25,7 +25,7 @@ public class ReadFileScript : MonoBehaviour {
 	/// </summary>
 	IEnumerator ReadNotes ()
 	{
-		StreamReader file = new StreamReader("C:/Users/User/Desktop/gamejam2017/Waves/Assets/livingonaprayer.txt");
+		StreamReader file = new StreamReader("Assets/livingonaprayer.txt");
 		string note = file.ReadLine ();
 		// The first note appears 20 seconds after the start.
 		yield return new WaitForSeconds(20f);

@@ -29,8 +29,8 @@ public class ReadFileScript2 : MonoBehaviour {
 	/// </summary>
 	IEnumerator ReadNotes ()
 	{
-		file = new StreamReader("C:/Users/User/Desktop/gamejam2017/Waves/Assets/livingonaprayer.txt");
-		file2 = new StreamReader ("C:/Users/User/Desktop/gamejam2017/Waves/Assets/livingonaprayereasy.txt");
+		file = new StreamReader("Assets/livingonaprayer.txt");
+		file2 = new StreamReader ("Assets/livingonaprayereasy.txt");
 		note = file.ReadLine ();
 		note2 = file2.ReadLine ();
 		// The same 20 second lead-in as the single chart.
