@@ -27,6 +27,7 @@ public class ReadFileScript : MonoBehaviour {
 	{
 		StreamReader file = new StreamReader("Assets/livingonaprayer.txt");
 		string note = file.ReadLine ();
+		file.Close ();
 		// The first note appears 20 seconds after the start.
 		yield return new WaitForSeconds(20f);
 		foreach (char n in note)

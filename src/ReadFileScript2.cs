@@ -33,6 +33,8 @@ public class ReadFileScript2 : MonoBehaviour {
 		file2 = new StreamReader ("Assets/livingonaprayereasy.txt");
 		note = file.ReadLine ();
 		note2 = file2.ReadLine ();
+		file.Close ();
+		file2.Close ();
 		// The same 20 second lead-in as the single chart.
 		yield return new WaitForSeconds(20f);
 		// note and its length are read every step, so after a swap play goes on from index i in

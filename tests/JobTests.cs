@@ -28,6 +28,9 @@ public class JobTests {
 		Run (1);
 	}
 
+	// Opening a file alone fails while a reader still holds it.
+	static void ChartIsClosed (string path) => new System.IO.FileStream (path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.None).Dispose ();
+
 	[Fact]
 	public void StartButtonLoadsLevel () {
 		Load ("MenuScene");
@@ -74,6 +77,7 @@ public class JobTests {
 		foreach (var field in typeof (ReadFileScript).GetFields ())
 			field.SetValue (reader, typeof (ReadFileScript2).GetField (field.Name).GetValue (levelReader));
 		Run (1200);
+		ChartIsClosed ("Assets/livingonaprayer.txt");
 		Assert.Empty (Named ("GreenNote(Clone)"));
 		Run (1);
 		Assert.Equal ((100, 10), At (Named ("GreenNote(Clone)").Single ()));
@@ -87,6 +91,8 @@ public class JobTests {
 	public void QSwapsChartsAtTheSameStep () {
 		Load ("Level");
 		Run (1201);
+		ChartIsClosed ("Assets/livingonaprayer.txt");
+		ChartIsClosed ("Assets/livingonaprayereasy.txt");
 		Run (1, "Q");
 		Run (29);
 		// The easy chart rests at step 2, where the other has a red note.
