@@ -26,8 +26,8 @@ public class BulletSpawnScript : MonoBehaviour {
 			posY = Player.transform.position.y - 2f;
 
 
-			Vector2 yo = new Vector2 (posX, posY);
-			Instantiate(BulletD, yo, Quaternion.Euler (180, 0, 0));
+			Vector2 spawnPosition = new Vector2 (posX, posY);
+			Instantiate(BulletD, spawnPosition, Quaternion.Euler (180, 0, 0));
 
 
 		}
@@ -36,9 +36,9 @@ public class BulletSpawnScript : MonoBehaviour {
 			posY = Player.transform.position.y;
 
 
-			Vector2 yo = new Vector2 (posX, posY);
+			Vector2 spawnPosition = new Vector2 (posX, posY);
 			// A Z turn of 90 points local up to the left, and 270 points it to the right.
-			Instantiate(BulletL, yo, Quaternion.Euler (0, 0, 90));
+			Instantiate(BulletL, spawnPosition, Quaternion.Euler (0, 0, 90));
 
 
 		}
@@ -47,8 +47,8 @@ public class BulletSpawnScript : MonoBehaviour {
 			posY = Player.transform.position.y;
 
 
-			Vector2 yo = new Vector2 (posX, posY);
-			Instantiate(BulletR, yo, Quaternion.Euler (0, 0, 270));
+			Vector2 spawnPosition = new Vector2 (posX, posY);
+			Instantiate(BulletR, spawnPosition, Quaternion.Euler (0, 0, 270));
 
 
 		}
@@ -57,8 +57,8 @@ public class BulletSpawnScript : MonoBehaviour {
 			posY = Player.transform.position.y + 2f;
 
 
-			Vector2 yo = new Vector2 (posX, posY);
-			Instantiate(Bullet, yo, Quaternion.identity);
+			Vector2 spawnPosition = new Vector2 (posX, posY);
+			Instantiate(Bullet, spawnPosition, Quaternion.identity);
 
 		}
 
