@@ -7,7 +7,7 @@ public class EnemyMovementScript : MonoBehaviour {
 	public float minSpeed = 0.05f;
 	public float maxSpeed = 0.11f;
 	private int framesPassed;
-	private int framesPassed2;
+	private int framesSinceSpawn;
 	bool moving = true;
 
 	// Use this for initialization
@@ -21,7 +21,7 @@ public class EnemyMovementScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		    // Enemies stand still for their first 30 frames.
-		    if (framesPassed2 >= 30) {
+		    if (framesSinceSpawn >= 30) {
 			if (moving) {
 				// The step is in units per frame and is not scaled by deltaTime.
 				transform.position = Vector2.MoveTowards (transform.position, Player.transform.position, speed);
@@ -36,7 +36,7 @@ public class EnemyMovementScript : MonoBehaviour {
 			}
 		}
 	} else {
-			framesPassed2++;
+			framesSinceSpawn++;
 	}
 }
 
